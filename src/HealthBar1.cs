@@ -17,7 +17,7 @@ public class HealthBar1 : MonoBehaviour
     void Start()
     {
         if (!player)
-        { player = GameObject.FindWithTag("Player"); };
+        { player = GameObject.FindWithTag("Player"); }
 
         stat = player.GetComponent<StatusC>();
     }
